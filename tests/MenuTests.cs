@@ -179,7 +179,6 @@ public class MenuTests : HostTest
         Host.PressKey(KeyCode.Escape);
         Host.Frame();
         Assert.True(menu.pauseGui.activeSelf);
-        Host.Frame();
         Assert.True(Time.timeScale < 0.1f);
 
         Host.PressKey(KeyCode.Escape);
