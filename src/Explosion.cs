@@ -15,6 +15,7 @@ public class Explosion : MonoBehaviour {
 	/// damage to a third-person player inside it.
 	/// </summary>
 	void Start () {
+		rb = GetComponent<Rigidbody>();
 		Vector3 pos = explosionPoint.position;
 		Collider[] hitSphere = Physics.OverlapSphere(pos, explosionRadius);
 		

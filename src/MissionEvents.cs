@@ -372,10 +372,15 @@ public class MissionEvents : MonoBehaviour
             case TriggerNames.fillGasTank:
                 fillGasTank = true;
                 gasTankTrigger.SetActive(false);
+                // The canister is used up, so neither fuel zone offers it again.
+                fuelType1Trigger.SetActive(false);
+                fuelType2Trigger.SetActive(false);
                 // Requires a MissionVehicle component on apcVehicle; without it this line throws.
                 apcVehicle.GetComponent<MissionVehicle>().available = true;
 
                 // Fueling uses up the canister, so all canister icons are hidden.
+                // A pending icon coroutine would show a fuel icon again, so it is stopped.
+                StopAllCoroutines();
                 emptyCanIcon.SetActive(false);
                 fuelType1Icon.SetActive(false);
                 fuelType2Icon.SetActive(false);
@@ -425,7 +430,7 @@ public class MissionEvents : MonoBehaviour
     /// <summary>
     /// The order matters: the canister is restored before the fuels, and if both fuel flags were
     /// saved, type 2 replays last and wins. The icon coroutines still wait their one second after
-    /// loading.
+    /// loading, unless a fueled tank stops them.
     /// </summary>
     public void Load()
     {

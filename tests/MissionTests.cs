@@ -144,7 +144,7 @@ public class MissionTests : HostTest
         Assert.False(events.fuelType2Icon.activeSelf || events.emptyCanIcon.activeSelf);
 
         Use(events.gasTankTrigger);
-        Assert.False(events.gasTankTrigger.activeSelf || events.fuelType1Icon.activeSelf);
+        Assert.False(events.gasTankTrigger.activeSelf || events.fuelType1Icon.activeSelf || events.fuelType2Trigger.activeSelf);
         Assert.True(events.apcVehicle.GetComponent<MissionVehicle>().available);
     }
 
@@ -188,6 +188,7 @@ public class MissionTests : HostTest
         Host.LoadFirstScene();
         Host.Frame();
         Use(events.goldKeyTrigger);
+        events.getCanister = events.getFuelType1 = events.fillGasTank = true;
         sedan.transform.position = new Vector3(1, 2, 3);
         Object.FindObjectOfType<SavePont>().gameObject.SendMessage("OnTriggerEnter", player);
 
@@ -203,8 +204,9 @@ public class MissionTests : HostTest
         Assert.True(events.getGoldKey);
         Assert.False(events.goldKey.activeSelf);
         Assert.Equal(clicks, Printed.Split("[sound] click").Length);
-        Host.Frame();
+        Host.Run(1.1f);
         Assert.False(sedan.GetComponent<Outline>().enabled);
+        Assert.False(events.fuelType1Icon.activeSelf || events.fuelType2Trigger.activeSelf);
     }
 
     static MiniMap MiniMap(params Transform[] sectors)

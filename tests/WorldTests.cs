@@ -80,6 +80,7 @@ public class WorldTests : HostTest
         GameObject firePrefab = new GameObject("Fire");
         firePrefab.AddComponent<EllipsoidParticleEmitter>();
         explosion.damageFirePrefab = firePrefab;
+        explosion.gameObject.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
         Rigidbody crate = Crate(2);
         CharacterHealth player = PlayerAt(-1);
         Host.Frame();
@@ -93,6 +94,7 @@ public class WorldTests : HostTest
         Assert.Equal(Vector3.zero, fire.transform.localPosition);
         Assert.Equal(180, fire.transform.localRotation.eulerAngles.y);
         Assert.True(fire.emit);
+        Assert.Equal(-1, fire.worldVelocity.z);
     }
 
     [Fact]

@@ -171,6 +171,11 @@ namespace UnityEngine
             return StartCoroutine((IEnumerator)Host.Call(this, methodName));
         }
 
+        public void StopAllCoroutines()
+        {
+            Host.coroutines.RemoveAll(c => c.owner == this);
+        }
+
         public void Invoke(string methodName, float time)
         {
             InvokeRepeating(methodName, time, 0);
