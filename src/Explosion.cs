@@ -41,7 +41,7 @@ public class Explosion : MonoBehaviour {
 		}
 		if (damageFirePrefab)
 		{
-			GameObject go=Instantiate(damageFirePrefab) as GameObject;
+			GameObject go=Instantiate(damageFirePrefab);
 			damageFire = go.GetComponent<EllipsoidParticleEmitter>();
 			damageFire.emit = false;
 			damageFire.transform.parent = transform;
