@@ -13,17 +13,17 @@ public class ScreenFader : MonoBehaviour
     public float showLogoDelay = 5;
 
     /// <summary>
-    /// Despite the names, both colors are white; they differ only in alpha, with 0 for colorWhite
-    /// and 255 for colorBlack.
+    /// Both colors are white and differ only in alpha: 0 for colorTransparent and 255 for
+    /// colorOpaque.
     /// </summary>
-    Color32 colorWhite = new Color32(255, 255, 255, 0);
-    Color32 colorBlack = new Color32(255, 255, 255, 255);
+    Color32 colorTransparent = new Color32(255, 255, 255, 0);
+    Color32 colorOpaque = new Color32(255, 255, 255, 255);
 
     bool up = true;
     void Awake ()
     {
         image = GetComponent<Image>();
-        image.color = colorWhite;
+        image.color = colorTransparent;
 
         Invoke("ShowLogo", showLogoDelay);
     }
@@ -39,11 +39,11 @@ public class ScreenFader : MonoBehaviour
         {
             // The blend factor grows with Time.time, so after the first second or so at a
             // fadeSpeed of 1.5 it is clamped to 1 and the color jumps to the target.
-            image.color = Color32.Lerp(image.color, colorBlack, fadeSpeed * Time.time);
+            image.color = Color32.Lerp(image.color, colorOpaque, fadeSpeed * Time.time);
         }
         else
         {
-            image.color = Color32.Lerp(image.color, colorWhite, fadeSpeed * Time.time);
+            image.color = Color32.Lerp(image.color, colorTransparent, fadeSpeed * Time.time);
 
             // An empty or null name means the scene stays after the fade.
             if(image.color.a <= 0.01f && nextLevelName != null && !nextLevelName.Equals(string.Empty))
