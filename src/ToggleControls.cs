@@ -12,9 +12,7 @@ public class ToggleControls : MonoBehaviour
 
 	void Start()
 	{
-		int lType = PlayerPrefs.GetInt("Controls", 0);
-
-		if(lType == 0)
+		if(PlayerPrefs.GetInt("Controls", 0) == 0)
 		{
 			OnJoystickSelected();
 		}
